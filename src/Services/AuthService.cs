@@ -47,6 +47,20 @@ namespace Tornevex.Services
                 throw new Exception("كلمة المرور غير صحيحة");
             }
 
+            // UserService.ToggleActive sets IsActive to 0 to stop a user signing in.
+            if (user.IsActive == 0)
+            {
+                _auditLogService.Log(
+                    "فشل دخول",
+                    "تسجيل الدخول",
+                    user.UserID,
+                    $"محاولة دخول لمستخدم غير مفعل {user.Username}",
+                    user,
+                    user.Username);
+
+                throw new Exception("هذا المستخدم غير مفعل");
+            }
+
             _auditLogService.Log(
                 "دخول",
                 "تسجيل الدخول",

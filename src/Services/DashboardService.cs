@@ -22,7 +22,7 @@ namespace Tornevex.Services
                 "SELECT FullName FROM Students WHERE StudentID=@ID",
                 new { ID = studentId }) ?? string.Empty;
 
-            var installmentsRaw = _installmentsRepo.GetByStudentId(studentId, conn).ToList();
+            var installmentsRaw = _installmentsRepo.GetByStudentId(studentId, conn, null).ToList();
 
             // Totals use raw amounts, so an overpaid installment lowers Remaining, while each
             // row's RemainingAmount is clamped at zero. For example, Amount 100 and PaidAmount 120

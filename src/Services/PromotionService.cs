@@ -202,7 +202,7 @@ namespace Tornevex.Services
             using var conn = DbConnectionFactory.Create();
 
             // Opens its own connection outside any transaction.
-            return _studentEnrollmentsRepo.GetStudentIdsInLaterAcademicYears(oldYearId, conn);
+            return _studentEnrollmentsRepo.GetStudentIdsInLaterAcademicYears(oldYearId, conn, null);
         }
 
         private DateTime ResolveFirstInstallmentDate(

@@ -659,7 +659,7 @@ namespace Tornevex.Services
             // prefix and keeping the text before the first " - ". Changing that title format
             // changes this value. A full name that itself contains " - " is cut there. For an
             // unknown student this yields the fallback text carrying the id.
-            var titleParts = result.Title.Replace("تقرير الطالب - ", string.Empty).Split(" - ");
+            var titleParts = result.Title.Replace("تقرير الطالب - ", string.Empty).Split(new[] { " - " }, StringSplitOptions.None);
             var studentName = titleParts.FirstOrDefault() ?? string.Empty;
 
             return new StudentReportData

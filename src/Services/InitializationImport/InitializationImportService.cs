@@ -263,12 +263,10 @@ namespace Tornevex.Services.InitializationImport
                 // The audit log is written only after the commit, so a rolled-back import is never
                 // logged.
                 _auditLogService.Log(
-                    action: "Import",
-                    entityType: "Initialization",
+                    actionType: "Import",
+                    entityName: "Initialization",
                     entityId: null,
-                    details: $"تم استيراد البيانات الأولية من ملف Excel. Classes={preview.TotalClasses}, Students={preview.TotalStudents}",
-                    oldValues: null,
-                    newValues: null);
+                    details: $"تم استيراد البيانات الأولية من ملف Excel. Classes={preview.TotalClasses}, Students={preview.TotalStudents}");
             }
             catch
             {
