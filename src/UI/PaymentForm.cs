@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
-using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic;
 using Tornevex.Helpers;
 using Tornevex.Models;
