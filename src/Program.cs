@@ -63,7 +63,7 @@ namespace Tornevex
                 // before the import and the login.
                 if (licenseService.IsExpired())
                 {
-                    using var activationForm = new ActivationForm(blockTrial: true);
+                    using var activationForm = new ActivationForm(isExpired: true);
                     if (activationForm.ShowDialog() != DialogResult.OK)
                         return;
                 }

@@ -391,7 +391,7 @@ namespace Tornevex.UI
             txtSearch.Font = new Font("29LT Riwaya", 13.799999F, FontStyle.Regular, GraphicsUnit.Point, 0);
             txtSearch.Location = new Point(14, 38);
             txtSearch.Name = "txtSearch";
-            txtSearch.PlaceholderText = "بحث في السجل";
+            txtSearch.AccessibleDescription = "بحث في السجل";
             txtSearch.Size = new Size(254, 40);
             txtSearch.TabIndex = 7;
             // 

@@ -176,7 +176,7 @@ namespace Tornevex.UI
 
         private void OpenActivationForm(object? sender, EventArgs e)
         {
-            using var frm = new ActivationForm(isStartupActivation: false);
+            using var frm = new ActivationForm(isExpired: false);
             if (frm.ShowDialog(this) == DialogResult.OK)
             {
                 if (_pnlTrialBanner != null)

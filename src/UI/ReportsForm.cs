@@ -357,6 +357,9 @@ namespace Tornevex.UI
             btnPreview.Enabled = enabled;
         }
 
+        // net48's Control has no InvokeAsync: runs the callback on the UI thread and completes after it.
+        private Task InvokeAsync(Action callback) => Task.Factory.FromAsync(BeginInvoke(callback), result => EndInvoke(result));
+
         private Task ShowOwnedMessageAsync(string text, string caption, MessageBoxIcon icon)
         {
             return InvokeAsync(() =>

@@ -431,7 +431,7 @@ partial class StudentsForm
         txtSearch.Font = new System.Drawing.Font("29LT Riwaya", 16.2F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
         txtSearch.Location = new System.Drawing.Point(362, 109);
         txtSearch.Name = "txtSearch";
-        txtSearch.PlaceholderText = "أدخل اسم الطالب أو رقم الهاتف للبحث";
+        txtSearch.AccessibleDescription = "أدخل اسم الطالب أو رقم الهاتف للبحث";
         txtSearch.Size = new System.Drawing.Size(557, 45);
         txtSearch.TabIndex = 7;
         // 

@@ -260,7 +260,7 @@ public partial class StudentsForm : Form
     private void LoadAcademicYears()
     {
         // Only active academic years are offered.
-        var academicYears = _academicYearService.GetAll(activeOnly: true).ToList();
+        var academicYears = _academicYearService.GetAll(includeInactive: false).ToList();
         cbAcademicYear.DisplayMember = "YearName";
         cbAcademicYear.ValueMember = "AcademicYearID";
         cbAcademicYear.DataSource = academicYears;

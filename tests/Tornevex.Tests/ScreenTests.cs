@@ -1,0 +1,157 @@
+using Tornevex.Helpers;
+using Tornevex.Services;
+using Tornevex.Services.InitializationImport;
+using Tornevex.UI;
+using Xunit;
+
+namespace Tornevex.Tests
+{
+    /// <summary>
+    /// Each screen is opened, filled and its main button pressed as a user would, under Xvfb.
+    /// </summary>
+    public class ScreenTests : TestDatabase
+    {
+        private static T Open<T>(T form) where T : Form
+        {
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void LoginOpensTheMainWindowAndAWrongPasswordIsShown()
+        {
+            using var ui = new Ui();
+            using var login = Open(new LoginForm());
+
+            Ui.Find<TextBox>(login, "txtUsername").Text = "admin";
+            Ui.Find<TextBox>(login, "txtPassword").Text = "wrong";
+            Ui.Click(login, "btnLogin");
+            Assert.Contains("كلمة المرور غير صحيحة", ui.Messages);
+            Assert.True(login.Visible);
+
+            Ui.Find<TextBox>(login, "txtPassword").Text = "admin123";
+            Ui.Click(login, "btnLogin");
+
+            var main = Application.OpenForms.OfType<MainForm>().Single();
+            Assert.False(login.Visible);
+            Assert.Equal("admin", Session.CurrentUser!.Username);
+            Assert.Contains(ui.Closed, x => x.Caption == "نسخة تجريبية");
+
+            main.Close();
+            Assert.True(login.IsDisposed);
+        }
+
+        [Fact]
+        public void AcademicYearIsAddedAndAnEmptyNameIsRefused()
+        {
+            using var ui = new Ui();
+            using var form = Open(new AcademicYearsForm());
+
+            Ui.Click(form, "btnSubmit");
+            Assert.Contains("يرجى إدخال اسم السنة الدراسية.", ui.Messages);
+
+            Ui.Find<TextBox>(form, "txtName").Text = "2025/2026";
+            Ui.Click(form, "btnSubmit");
+
+            Assert.Equal("2025/2026", new AcademicYearService().GetAll().Single().YearName);
+            Assert.Equal(1, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+        }
+
+        [Fact]
+        public void ExpenseIsAddedAndAMissingAmountIsRefused()
+        {
+            NewPaymentMethod("نقداً");
+            using var ui = new Ui();
+            using var form = Open(new ExpensesForm());
+
+            Ui.Find<TextBox>(form, "txtDescription").Text = "قرطاسية";
+            Ui.Click(form, "btnSubmit");
+            Assert.Contains("يرجى إدخال مبلغ صحيح.", ui.Messages);
+
+            Ui.Find<TextBox>(form, "txtAmount").Text = "75,5";
+            Ui.Find<ComboBox>(form, "cbPaymentMethod").SelectedIndex = 0;
+            Ui.Find<ComboBox>(form, "cbExpenseItem").SelectedIndex = 0;
+            Ui.Click(form, "btnSubmit");
+
+            var expense = new ExpenseService().GetAll().Single();
+            Assert.Equal(("قرطاسية", 75.5, "نقداً", "عام"), (expense.Description, expense.Amount, expense.PaymentMethodName, expense.ExpenseItemName));
+        }
+
+        [Fact]
+        public void UserIsAddedWithRoleAndPermissionsAndAnEmptyNameIsRefused()
+        {
+            using var ui = new Ui();
+            using var form = Open(new UsersManagementForm());
+
+            Ui.Click(form, "btnSubmit");
+            Assert.Contains("يرجى إدخال اسم المستخدم.", ui.Messages);
+
+            Ui.Find<TextBox>(form, "txtUsername").Text = "clerk";
+            Ui.Find<TextBox>(form, "txtPassword").Text = "pass1";
+            Ui.Find<CheckBox>(form, "chkCanAccessPayments").Checked = true;
+            Ui.Click(form, "btnSubmit");
+
+            var clerk = new UserService().GetAll().Single(x => x.Username == "clerk");
+            Assert.Equal(("User", 1, 0), (clerk.Role, clerk.CanAccessPayments, clerk.CanAccessReports));
+            Assert.Equal(2, Ui.Find<DataGridView>(form, "dataGridView1").Rows.Count);
+        }
+
+        [Fact]
+        public void PaymentIsFoundAndReversedAfterConfirmation()
+        {
+            int student = NewStudent("أحمد علي", NewClass("الأول", 1), NewYear("2025/2026"));
+            new PaymentService().Pay(student, 300, NewPaymentMethod("نقداً"));
+            using var ui = new Ui();
+            using var form = Open(new PaymentsManagementForm());
+            var grid = Ui.Find<DataGridView>(form, "dataGridView1");
+
+            Ui.Find<TextBox>(form, "txtSearch").Text = "سالم";
+            Ui.Click(form, "btnSearch");
+            Assert.Equal(0, grid.Rows.Count);
+
+            Ui.Find<TextBox>(form, "txtSearch").Text = "أحمد";
+            Ui.Click(form, "btnSearch");
+            grid.CurrentCell = grid.Rows[0].Cells[0];
+
+            ui.AnswerYes = false;
+            Ui.Click(form, "btnReverse");
+            Assert.Single(new PaymentService().SearchPayments(null, null, null));
+
+            ui.AnswerYes = true;
+            Ui.Click(form, "btnReverse");
+            Assert.Empty(new PaymentService().SearchPayments(null, null, null));
+            Assert.Contains("تم التراجع عن الدفعة بنجاح.", ui.Messages);
+            Assert.Equal(0, grid.Rows.Count);
+        }
+
+        [Fact]
+        public void WorkbookIsPreviewedAndImportedAndNoFileIsRefused()
+        {
+            string path = Path.Combine(TempRoot, "first-run.xlsx");
+            using (var wb = new ClosedXML.Excel.XLWorkbook())
+            {
+                wb.AddWorksheet("AcademicYear").Cell(1, 1).InsertData(new[] { new object[] { "YearName" }, new object[] { "2025/2026" } });
+                wb.AddWorksheet("Classes").Cell(1, 1).InsertData(new[] { new object[] { "ClassName", "Level", "Fees", "NumberOfInstallments" }, new object[] { "الأول", 1, 900, 3 } });
+                wb.AddWorksheet("Students").Cell(1, 1).InsertData(new[] { new object[] { "StudentCode", "FullName", "ClassName", "PreviousBalance" }, new object[] { "S1", "أحمد", "الأول", 40 } });
+                wb.SaveAs(path);
+            }
+
+            using var ui = new Ui();
+            using var form = Open(new InitializationImportForm());
+
+            Ui.Click(form, "btnImport");
+            Assert.Contains("يرجى اختيار ملف Excel أولاً.", ui.Messages);
+
+            Ui.Find<TextBox>(form, "txtFilePath").Text = path;
+            Ui.Click(form, "btnPreview");
+            Assert.Contains("عدد الطلاب: 1", Ui.Find<Label>(form, "lblPreview").Text);
+            Assert.Contains("إجمالي الأرصدة السابقة: 40.00", Ui.Find<Label>(form, "lblPreview").Text);
+            Ui.Click(form, "btnImport");
+
+            Assert.Equal("أحمد", new StudentService().GetAll().Single().FullName);
+            Assert.False(new InitializationImportService().CanRunInitializationImport());
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+        }
+    }
+}
