@@ -27,9 +27,7 @@ namespace QuestPDF.Infrastructure
 {
     public enum LicenseType
     {
-        Community,
-        Professional,
-        Enterprise
+        Community
     }
 
     public interface IContainer
@@ -420,7 +418,6 @@ namespace QuestPDF.Fluent
         internal TextSpanDescriptor(TextNode text) => _text = text;
 
         public TextSpanDescriptor FontSize(float size) { _text.Style = _text.Style.FontSize(size); return this; }
-        public TextSpanDescriptor FontFamily(string family) { _text.Style = _text.Style.FontFamily(family); return this; }
         public TextSpanDescriptor Bold() { _text.Style = _text.Style.Bold(); return this; }
     }
 

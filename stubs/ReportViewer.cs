@@ -27,7 +27,6 @@ namespace Microsoft.Reporting.NETCore
 
     public sealed class Warning
     {
-        public string Message { get; set; } = string.Empty;
     }
 
     public sealed class LocalReport
