@@ -102,7 +102,7 @@ namespace Tornevex.UI
             // 
             label2.AutoSize = true;
             label2.Font = new Font("29LT Riwaya", 16.2F, FontStyle.Regular, GraphicsUnit.Point, 0);
-            label2.Location = new Point(225, 8);
+            label2.Location = new Point(170, 8);
             label2.Name = "label2";
             label2.TabIndex = 0;
             label2.Text = "ملف Excel (xlsx)";
