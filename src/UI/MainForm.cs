@@ -171,7 +171,7 @@ namespace Tornevex.UI
             _pnlTrialBanner.Controls.Add(lblBanner);
             _pnlTrialBanner.Controls.Add(btnActivateor);
             Controls.Add(_pnlTrialBanner);
-            panelHeader.BringToFront();
+            panelContent.BringToFront();
         }
 
         private void OpenActivationForm(object? sender, EventArgs e)

@@ -602,6 +602,7 @@ public partial class StudentsForm : Form
     {
         AcademicYearsForm form = new AcademicYearsForm();
         form.ShowDialog(this);
+        LoadAcademicYears();
     }
 
     /// <summary>

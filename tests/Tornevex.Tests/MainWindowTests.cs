@@ -19,6 +19,9 @@ namespace Tornevex.Tests
             main.Show();
             Application.DoEvents();
 
+            // The trial banner, the header and the content stack without overlapping.
+            Assert.True(Ui.Find<Panel>(main, "panelContent").Top >= Ui.Find<Panel>(main, "panelHeader").Bottom);
+
             Assert.Equal("نسخة تجريبية", ui.Closed.Single().Caption);
             Assert.Contains(main.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Label>()), l => l.Text.Contains("متبقي 7 يوم"));
             Assert.Equal(("1", "1", "1"), (Ui.Find<Label>(main, "lblStudentsCount").Text, Ui.Find<Label>(main, "lblClassesCount").Text, Ui.Find<Label>(main, "lblPaymentMethodsCount").Text));
@@ -46,12 +49,19 @@ namespace Tornevex.Tests
             main.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).Single(b => b.Text == "تفعيل البرنامج").PerformClick();
             Assert.Equal(nameof(ActivationForm), Assert.Single(ui.Closed).Type);
 
-            // The students screen's own buttons: a new academic year, and a student's dashboard.
+            // The students screen's own buttons: a new academic year, offered there at once, and a student's dashboard.
             using var students = new StudentsForm();
             students.Show();
             ui.Closed.Clear();
+            ui.InDialog = dialog =>
+            {
+                Ui.Find<TextBox>(dialog, "txtName").Text = "2026/2027";
+                Ui.Click(dialog, "btnSubmit");
+            };
             Ui.Click(students, "btnAddAcademicYear");
+            ui.InDialog = null;
             Assert.Equal(nameof(AcademicYearsForm), Assert.Single(ui.Closed).Type);
+            Assert.Contains(Ui.Find<ComboBox>(students, "cbAcademicYear").Items.Cast<Models.AcademicYear>(), y => y.YearName == "2026/2027");
 
             ui.Closed.Clear();
             var grid = Ui.Find<DataGridView>(students, "dataGridView1");

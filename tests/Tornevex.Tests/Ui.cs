@@ -21,6 +21,11 @@ namespace Tornevex.Tests
         /// </summary>
         public bool AnswerYes = true;
 
+        /// <summary>
+        /// What the user does in a new dialog before it is closed.
+        /// </summary>
+        public Action<Form>? InDialog;
+
         public Ui()
         {
             _known = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -35,6 +40,7 @@ namespace Tornevex.Tests
                 _known.Add(form);
                 var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
                 Closed.Add((form.GetType().Name, form.Text, text ?? string.Empty));
+                InDialog?.Invoke(form);
 
                 // A message box's first button is OK or Yes.
                 var first = form.Controls.OfType<Button>().FirstOrDefault();
