@@ -592,6 +592,9 @@ public static class DatabaseInitializer
         foreach (var group in rows.GroupBy(row => row.SectionID))
         {
             var usedLevels = new HashSet<int>();
+            // Levels held by any class in the section, so a duplicate never takes a level that a
+            // later class really has.
+            var heldLevels = new HashSet<int>(group.Select(row => row.Level));
 
             foreach (var row in group)
             {
@@ -601,10 +604,10 @@ public static class DatabaseInitializer
                 // section.
                 if (targetLevel <= 0 || !usedLevels.Add(targetLevel))
                 {
-                    // Picks the lowest level not yet used in the section.
+                    // Picks the lowest level not yet used or held in the section.
                     targetLevel = 1;
 
-                    while (usedLevels.Contains(targetLevel))
+                    while (usedLevels.Contains(targetLevel) || heldLevels.Contains(targetLevel))
                     {
                         targetLevel++;
                     }

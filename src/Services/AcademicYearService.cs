@@ -46,7 +46,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }
@@ -103,7 +106,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }

@@ -111,7 +111,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }

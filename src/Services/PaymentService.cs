@@ -99,8 +99,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                // Roll back, then rethrow so the caller still sees the original exception.
-                tran.Rollback();
+                // Roll back, then rethrow so the caller still sees the original exception. A
+                // committed transaction has no connection left and is not rolled back.
+                if (tran.Connection != null)
+                    tran.Rollback();
                 throw;
             }
         }
@@ -195,7 +197,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tran.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tran.Connection != null)
+                    tran.Rollback();
                 throw;
             }
         }

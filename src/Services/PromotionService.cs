@@ -150,7 +150,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tran.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tran.Connection != null)
+                    tran.Rollback();
                 throw;
             }
         }

@@ -735,10 +735,10 @@ namespace Tornevex.Services
 
         /// <summary>
         /// Reads cells by the headers of CreatePaymentsTable, so renaming a header there makes the
-        /// indexer throw. Amounts travel as N2 text: 1234.567 becomes "1,234.57" under comma
-        /// grouping with a dot decimal, and the invariant parse with NumberStyles.Any gives back
-        /// 1234.57. TotalPayments comes from the unrounded sum, so it can differ slightly from the
-        /// sum of these rows.
+        /// indexer throw. Amounts travel as N2 text in the current culture, and the parse with
+        /// NumberStyles.Any in that same culture gives back the amount rounded to two decimals.
+        /// TotalPayments comes from the unrounded sum, so it can differ slightly from the sum of
+        /// these rows.
         /// </summary>
         private static List<PaymentReportRow> MapPaymentsToRows(DataTable table)
         {
@@ -750,7 +750,7 @@ namespace Tornevex.Services
                 SectionName = r["القسم"]?.ToString() ?? string.Empty,
                 PaymentMethod = r["طريقة الدفع"]?.ToString() ?? string.Empty,
                 Phone = r["رقم الهاتف"]?.ToString() ?? string.Empty,
-                Amount = double.TryParse(r["المبلغ"]?.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var amount) ? amount : 0
+                Amount = double.TryParse(r["المبلغ"]?.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var amount) ? amount : 0
             }).ToList();
         }
 
@@ -764,7 +764,7 @@ namespace Tornevex.Services
             {
                 ExpenseDate = r["التاريخ"]?.ToString() ?? string.Empty,
                 Description = r["البيان"]?.ToString() ?? string.Empty,
-                Amount = double.TryParse(r["المبلغ"]?.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var amount) ? amount : 0,
+                Amount = double.TryParse(r["المبلغ"]?.ToString(), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out var amount) ? amount : 0,
                 Notes = r["ملاحظات"]?.ToString() ?? string.Empty
             }).ToList();
         }

@@ -66,7 +66,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }
@@ -204,7 +207,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }
@@ -271,7 +277,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }
@@ -296,7 +305,10 @@ namespace Tornevex.Services
             }
             catch
             {
-                tx.Rollback();
+                // A committed transaction has no connection left, so a failure after the commit is
+                // rethrown as it is instead of a rollback error.
+                if (tx.Connection != null)
+                    tx.Rollback();
                 throw;
             }
         }

@@ -69,6 +69,7 @@ namespace Tornevex.UI
             var academicYears = _academicYearService.GetAll(includeInactive: true).ToList();
             dataGridView1.DataSource = new BindingList<AcademicYear>(academicYears);
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
         }
 
         private void DataGridView1_CellDoubleClick(object? sender, DataGridViewCellEventArgs e)

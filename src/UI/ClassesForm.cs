@@ -122,6 +122,7 @@ namespace Tornevex.UI
             // not local edits.
             dataGridView1.DataSource = new BindingList<Class>(classes);
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
         }
 
         private void BindEvents()
@@ -321,6 +322,11 @@ namespace Tornevex.UI
             try
             {
                 _classService.Delete(item.ClassID);
+                // A deleted class can no longer be updated, so its held id is let go.
+                if (_selectedClassId == item.ClassID)
+                {
+                    _selectedClassId = null;
+                }
                 LoadClasses();
             }
             catch (Exception ex)

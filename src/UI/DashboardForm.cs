@@ -235,6 +235,7 @@ namespace Tornevex.UI
             // Called directly so the picker and button match the new rows whether or not
             // SelectionChanged fires.
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
             SyncSelectedInstallment();
         }
 

@@ -87,6 +87,7 @@ namespace Tornevex.UI
         {
             dataGridView1.DataSource = new BindingList<Expense>(_expenseService.GetAll().ToList());
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
         }
 
         private void DataGridView1_CellDoubleClick(object? sender, DataGridViewCellEventArgs e)

@@ -233,6 +233,10 @@ namespace Tornevex.UI
             btnOpenPaymentsManagement.Enabled = allowPayments;
             btnOpenExpenses.Enabled = allowExpenses;
             btnOpenStudents.Enabled = allowAddStudents || allowEditStudents;
+            // Restoring a backup and managing users replace or change every user's rights, so
+            // they are left to the Admin role.
+            btnRestoreBackup.Enabled = false;
+            btnOpenUsers.Enabled = false;
         }
 
         private void LoadOverview()
@@ -394,7 +398,7 @@ namespace Tornevex.UI
 
         private void btnOpenUsers_Click(object? sender, EventArgs e)
         {
-            var form = new Tornevex.UI.UsersManagementForm();
+            using var form = new Tornevex.UI.UsersManagementForm();
             form.ShowDialog(this);
         }
 

@@ -385,14 +385,17 @@ namespace Tornevex.UI
         }
 
         /// <summary>
-        /// Tries the current culture first, then treats a comma as the decimal point under the
-        /// invariant culture. Null or blank input fails both attempts and returns false.
+        /// Tries the current culture first when the text holds its decimal separator, as the N2
+        /// texts do, then treats a comma as the decimal point under the invariant culture, so the
+        /// one separator that Amount_KeyPress lets through is never read as a thousands separator.
+        /// Null or blank input fails both attempts and returns false.
         /// </summary>
         private static bool TryParseAmount(string? value, out double amount)
         {
             var normalized = value?.Trim() ?? string.Empty;
 
-            if (double.TryParse(normalized, NumberStyles.Number, CultureInfo.CurrentCulture, out amount))
+            if (normalized.Contains(CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) &&
+                double.TryParse(normalized, NumberStyles.Number, CultureInfo.CurrentCulture, out amount))
                 return true;
 
             normalized = normalized.Replace(',', '.');

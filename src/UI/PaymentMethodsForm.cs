@@ -76,6 +76,7 @@ namespace Tornevex.UI
             var paymentMethods = _paymentMethodService.GetAll(includeInactive: true).ToList();
             dataGridView1.DataSource = new BindingList<PaymentMethod>(paymentMethods);
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
         }
 
         private void DataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

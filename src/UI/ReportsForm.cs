@@ -20,6 +20,10 @@ namespace Tornevex.UI
         private const string OverdueReportType = "تقرير المتأخرات";
         private const string ExpensesReportType = "تقرير المصروفات";
 
+        // The cell formatting fonts are made once and shared, not made again on every repaint.
+        private static readonly Font SeparatorRowFont = new Font("29LT Riwaya", 14F, FontStyle.Bold);
+        private static readonly Font BoldCellFont = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+
         private readonly ReportsService _reportsService = new ReportsService();
         private readonly ReportExportService _reportExportService = new ReportExportService();
         private readonly SectionService _sectionService = new SectionService();
@@ -493,32 +497,32 @@ namespace Tornevex.UI
             {
                 row.DefaultCellStyle.BackColor = Color.FromArgb(243, 244, 246);
                 row.DefaultCellStyle.ForeColor = Color.FromArgb(75, 85, 99);
-                row.DefaultCellStyle.Font = new Font("29LT Riwaya", 14F, FontStyle.Bold);
+                row.DefaultCellStyle.Font = SeparatorRowFont;
                 row.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
             }
             else if (isExpenseHeaderRow)
             {
                 row.DefaultCellStyle.BackColor = Color.FromArgb(229, 231, 235);
                 row.DefaultCellStyle.ForeColor = Color.FromArgb(55, 65, 81);
-                row.DefaultCellStyle.Font = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+                row.DefaultCellStyle.Font = BoldCellFont;
             }
             else if (isTotalRow)
             {
                 row.DefaultCellStyle.BackColor = Color.FromArgb(219, 234, 254);
                 row.DefaultCellStyle.ForeColor = Color.FromArgb(30, 64, 175);
-                row.DefaultCellStyle.Font = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+                row.DefaultCellStyle.Font = BoldCellFont;
             }
             else if (isExpenseTotalRow)
             {
                 row.DefaultCellStyle.BackColor = Color.FromArgb(254, 226, 226);
                 row.DefaultCellStyle.ForeColor = Color.FromArgb(153, 27, 27);
-                row.DefaultCellStyle.Font = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+                row.DefaultCellStyle.Font = BoldCellFont;
             }
             else if (isNetRow)
             {
                 row.DefaultCellStyle.BackColor = Color.FromArgb(209, 250, 229);
                 row.DefaultCellStyle.ForeColor = Color.FromArgb(20, 83, 45);
-                row.DefaultCellStyle.Font = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+                row.DefaultCellStyle.Font = BoldCellFont;
             }
             else
             {
@@ -532,7 +536,7 @@ namespace Tornevex.UI
                 row.Cells[e.ColumnIndex].Style.ForeColor = Color.FromArgb(22, 101, 52);
                 row.Cells[e.ColumnIndex].Style.SelectionForeColor = Color.White;
                 row.Cells[e.ColumnIndex].Style.SelectionBackColor = Color.FromArgb(22, 163, 74);
-                row.Cells[e.ColumnIndex].Style.Font = new Font("29LT Riwaya", 12F, FontStyle.Bold);
+                row.Cells[e.ColumnIndex].Style.Font = BoldCellFont;
             }
         }
 

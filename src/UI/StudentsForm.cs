@@ -270,8 +270,10 @@ public partial class StudentsForm : Form
     {
         _allStudents = _studentService.GetAll().ToList();
         ApplySearchFilter();
-        // Clearing the selection keeps a reloaded row from looking chosen.
+        // Clearing the selection and the current cell keeps a reloaded row from looking chosen
+        // or being deleted.
         dataGridView1.ClearSelection();
+        dataGridView1.CurrentCell = null;
     }
 
     private void TxtSearch_TextChanged(object? sender, EventArgs e)
@@ -600,7 +602,7 @@ public partial class StudentsForm : Form
 
     private void btnAddAcademicYear_Click(object? sender, EventArgs e)
     {
-        AcademicYearsForm form = new AcademicYearsForm();
+        using AcademicYearsForm form = new AcademicYearsForm();
         form.ShowDialog(this);
         LoadAcademicYears();
     }
@@ -621,8 +623,9 @@ public partial class StudentsForm : Form
         var canAdd = currentUser?.CanAddStudentData == 1;
         var canEdit = currentUser?.CanEditStudentData == 1;
 
-        // A user with no session or with neither right gets a disabled save button. The Admin role
-        // match ignores case.
+        // A user with no session or with neither right gets a disabled save button, and one
+        // without the edit right a disabled delete button. The Admin role match ignores case.
         btnSubmit.Enabled = canAdd || canEdit;
+        btnDelete.Enabled = canEdit;
     }
 }

@@ -88,6 +88,7 @@ namespace Tornevex.UI
         {
             dataGridView1.DataSource = new BindingList<User>(_userService.GetAll().ToList());
             dataGridView1.ClearSelection();
+            dataGridView1.CurrentCell = null;
         }
 
         private void DataGridView1_CellFormatting(object? sender, DataGridViewCellFormattingEventArgs e)

@@ -1,4 +1,5 @@
 using System.Reflection;
+using Tornevex.Helpers;
 using Tornevex.Services;
 using Tornevex.UI;
 using Xunit;
@@ -70,6 +71,24 @@ namespace Tornevex.Tests
                 .Invoke(grid, new object[] { new DataGridViewCellEventArgs(dashboardColumn, 0) });
             Assert.Equal(nameof(DashboardForm), Assert.Single(ui.Closed).Type);
             Assert.Equal(student, ((Models.StudentListItem)grid.Rows[0].DataBoundItem).StudentID);
+        }
+
+        [Fact]
+        public void UserWithoutAdminRoleCannotRestoreManageUsersOrDeleteWithoutTheEditRight()
+        {
+            new UserService().AddUser("clerk", "pass1", "User", false, false, false, false, true);
+            var clerk = new AuthService().Login("clerk", "pass1");
+            Session.CurrentUser = clerk;
+
+            using var ui = new Ui();
+            using var main = new MainForm(clerk);
+            main.Show();
+            Application.DoEvents();
+            Assert.Equal((true, false, false), (Ui.Find<Button>(main, "btnOpenStudents").Enabled, Ui.Find<Button>(main, "btnRestoreBackup").Enabled, Ui.Find<Button>(main, "btnOpenUsers").Enabled));
+
+            using var students = new StudentsForm();
+            students.Show();
+            Assert.Equal((true, false), (Ui.Find<Button>(students, "btnSubmit").Enabled, Ui.Find<Button>(students, "btnDelete").Enabled));
         }
     }
 }

@@ -52,6 +52,22 @@ namespace Tornevex.Tests
         }
 
         [Fact]
+        public void PrintedRowsKeepTheirAmountsUnderACommaDecimalCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new[] { 50.0, 100.0 }, new ReportsService().BuildDailyReportData(DateTime.Today).Payments.Select(x => x.Amount).OrderBy(x => x));
+                Assert.Equal(30.0, new ReportsService().BuildExpensesReportData(DateTime.Today, DateTime.Today).Rows.Single().Amount);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void StudentReportShowsPaymentsAndRemainingBalance()
         {
             var data = new ReportsService().BuildStudentReportData(_ahmed);

@@ -79,6 +79,75 @@ namespace Tornevex.Tests
         }
 
         [Fact]
+        public void PaymentTakesACommaAsTheDecimalPoint()
+        {
+            int student = NewStudent("أحمد", NewClass("الأول", 1), NewYear("2025/2026"));
+            NewPaymentMethod("نقداً");
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using var ui = new Ui { AnswerYes = false };
+                using var form = Open(new PaymentForm());
+                Ui.Find<ComboBox>(form, "cbStudent").SelectedValue = student;
+                Ui.Find<TextBox>(form, "txtAmount").Text = "12,5";
+                Ui.Click(form, "btnPay");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            Assert.Equal(12.5, new PaymentService().SearchPayments(null, null, null).Single().TotalAmount);
+        }
+
+        [Fact]
+        public void AfterAReloadNoRowIsChosenAndNothingIsDeletedUnasked()
+        {
+            Session.CurrentUser = new AuthService().Login("admin", "admin123");
+            int year = NewYear("2025/2026");
+            NewYear("2026/2027");
+            NewClass("التمهيدي", 1);
+            int ahmed = NewStudent("أحمد", NewClass("الأول", 2), year);
+            int salem = NewStudent("سالم", NewClass("الثاني", 3), year);
+            NewPaymentMethod("صك");
+            int cash = NewPaymentMethod("نقداً");
+            new ExpenseService().Add(DateTime.Today, "قرطاسية", 30, null, cash, 1);
+            new ExpenseService().Add(DateTime.Today, "كهرباء", 40, null, cash, 1);
+            new PaymentService().Pay(ahmed, 100, cash);
+            new PaymentService().Pay(ahmed, 50, cash);
+            using var ui = new Ui();
+
+            using (var dashboard = Open(new DashboardForm(salem)))
+            {
+                Ui.Click(dashboard, "btnUpdateDueDate");
+                Assert.Contains("تم تحديث تاريخ الاستحقاق", ui.Messages);
+                Assert.False(Ui.Find<Button>(dashboard, "btnUpdateDueDate").Enabled);
+            }
+
+            // The first press acts on the row that the grid shows chosen when it opens; the
+            // second comes after the reload, with no row chosen.
+            void PressTwice(Form form, string button, string message, Func<int> count)
+            {
+                using (Open(form))
+                {
+                    Ui.Click(form, button);
+                    int before = count();
+                    Ui.Click(form, button);
+                    Assert.EndsWith(message, ui.Messages);
+                    Assert.Equal(before, count());
+                }
+            }
+
+            PressTwice(new StudentsForm(), "btnDelete", "يرجى تحديد طالب للحذف.", () => new StudentService().GetAll().Count());
+            PressTwice(new ClassesForm(), "btnDelete", "يرجى تحديد صف للحذف.", () => new ClassService().GetAll().Count());
+            PressTwice(new PaymentMethodsForm(), "btnDelete", "يرجى تحديد طريقة دفع للحذف.", () => new PaymentMethodService().GetAll(includeInactive: true).Count());
+            PressTwice(new AcademicYearsForm(), "btnDelete", "يرجى تحديد سنة دراسية للحذف.", () => new AcademicYearService().GetAll().Count());
+            PressTwice(new ExpensesForm(), "btnDelete", "يرجى تحديد مصروف للحذف.", () => new ExpenseService().GetAll().Count());
+            PressTwice(new PaymentsManagementForm(), "btnReverse", "يرجى تحديد دفعة.", () => new PaymentService().SearchPayments(null, null, null).Count());
+        }
+
+        [Fact]
         public void UserIsAddedWithRoleAndPermissionsAndAnEmptyNameIsRefused()
         {
             using var ui = new Ui();

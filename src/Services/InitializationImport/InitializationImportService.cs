@@ -271,8 +271,10 @@ namespace Tornevex.Services.InitializationImport
             catch
             {
                 // This undoes every insert, including the academic year, sections and the
-                // completed flag.
-                tran.Rollback();
+                // completed flag. A committed transaction has no connection left, so a failure
+                // after the commit is rethrown as it is instead of a rollback error.
+                if (tran.Connection != null)
+                    tran.Rollback();
                 throw;
             }
         }
