@@ -121,7 +121,7 @@ namespace Tornevex.UI
             var installment = dataGridView1.CurrentRow?.DataBoundItem as InstallmentPaymentItem;
             if (installment == null)
             {
-                // With no bound row there is nothing to update, so the button is disabled.
+                // With no current row there is nothing to update, so the button is disabled.
                 dateTimePickerDueDate.Value = DateTime.Today;
                 btnUpdateDueDate.Enabled = false;
                 return;
