@@ -153,7 +153,7 @@ namespace Tornevex.UI
                 TextAlign = ContentAlignment.MiddleRight
             };
 
-            var btnActivateor = new Button
+            var btnActivate = new Button
             {
                 Text = "تفعيل البرنامج",
                 Dock = DockStyle.Left,
@@ -165,11 +165,11 @@ namespace Tornevex.UI
                 Cursor = Cursors.Hand,
                 UseVisualStyleBackColor = false,
             };
-            btnActivateor.FlatAppearance.BorderSize = 0;
-            btnActivateor.Click += OpenActivationForm;
+            btnActivate.FlatAppearance.BorderSize = 0;
+            btnActivate.Click += OpenActivationForm;
 
             _pnlTrialBanner.Controls.Add(lblBanner);
-            _pnlTrialBanner.Controls.Add(btnActivateor);
+            _pnlTrialBanner.Controls.Add(btnActivate);
             Controls.Add(_pnlTrialBanner);
             panelContent.BringToFront();
         }

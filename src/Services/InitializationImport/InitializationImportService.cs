@@ -511,11 +511,11 @@ namespace Tornevex.Services.InitializationImport
             if (dataRows.Count != 1)
                 throw new Exception("AcademicYear: يجب أن يحتوي على صف واحد فقط.");
 
-            var r1 = dataRows[0];
-            string yearName = CellParsing.GetRequiredString(AcademicYearSheetName, "YearName", r1.Cell(colYearName).Value, r1.RowNumber());
+            var row = dataRows[0];
+            string yearName = CellParsing.GetRequiredString(AcademicYearSheetName, "YearName", row.Cell(colYearName).Value, row.RowNumber());
             // A missing IsActive column means active. The cast truncates, and any value other than
             // 0 or 1 becomes 1.
-            int isActive = colIsActive != null ? (int)CellParsing.GetOptionalDouble(r1.Cell(colIsActive.Value).Value) : 1;
+            int isActive = colIsActive != null ? (int)CellParsing.GetOptionalDouble(row.Cell(colIsActive.Value).Value) : 1;
             if (isActive != 0 && isActive != 1) isActive = 1;
 
             return new AcademicYearRow(yearName, isActive);
